@@ -29,6 +29,7 @@ public float ClapSpeed = 10f;
     {
 		if(Col.gameObject.name =="ClapTop"){
 		Debug.Log("ACTION!!");
+		GameObject.Find("CameraView").BroadcastMessage("StartGame");
 		}
 
 	}

@@ -110,6 +110,10 @@ public class UIManager : MonoBehaviour {
 	EndGameUI.GetComponent<Text>().enabled = true;
 	}
 
+	public void EndGameActivate(){
+	EndGameUI.SetActive(true);
+	}
+
 	public void Foley(){
 	audio.Play();
 	}
