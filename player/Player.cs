@@ -21,7 +21,7 @@ public static class Player {
 		Input.keyDown = KeyCode.None;
 
 		Boom = new GameObject("BoomAxis");
-		Boom.transform.position = new Vector3(0, 10, 0);
+		Boom.transform.position = new Vector3(0, 14, 0);
 		Boom.AddComponent<BoomBehaviour>();
 		Mike = new GameObject("BoomMike");
 		Mike.AddComponent<Collider>();
@@ -81,7 +81,7 @@ public static class Player {
 		foreach (var b in Running()) GameObject.Message(b, "Update");
 
 		// The mike hangs at the end of the boom; the camera's frame is a box around the CameraView.
-		Mike.transform.position = Boom.transform.position + Boom.transform.rotation * new Vector3(8, 0, 0);
+		Mike.transform.position = Boom.transform.position + Boom.transform.rotation * new Vector3(12, 0, 0);
 		var c = Cam.transform.position;
 		foreach (var g in new[] { Actor, Mike }) {
 			var p = g.transform.position;

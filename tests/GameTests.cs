@@ -72,7 +72,7 @@ public class GameTests {
 	public void PastTenTheMikeDipsAndDrainsTapeUntilReturn () {
 		Shoot();
 		View.Score = 10.5f;
-		Run(4);
+		Run(5);
 		Assert.True(View.BoomMike);
 		Assert.NotNull(GameObject.Find("ReturnKey"));
 		float stock = View.Stock;
@@ -174,7 +174,7 @@ public class GameTests {
 		view2.BoomAxis = Player.Boom;
 		View.enabled = false;
 		View.BoomPhase = true;
-		Run(4);
+		Run(5);
 		Assert.True(view2.InFrame && view2.BoomMike);
 		Input.keyDown = KeyCode.Return;
 		Run(0.1f);
