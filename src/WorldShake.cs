@@ -3,8 +3,10 @@ using UnityEngine;
 public class WorldShake : MonoBehaviour {
 
 	public float ShakeAmmount = 5;
+	Vector3 StartPosition;
 	// Use this for initialization
 	void Start () {
+		StartPosition = transform.position;
 
 	}
 	
@@ -18,6 +20,7 @@ public class WorldShake : MonoBehaviour {
 
 	
 	//Apply Movements
+	transform.position = StartPosition;
 	transform.Translate(iHorz,ivert,0);
 	}
 }

@@ -9,9 +9,9 @@ using Xunit;
 
 // Each test plays the player's scene: Player.Load(), then frames of 0.1 s.
 public class GameTests {
-	static CameraView View { get { return Player.Cam.GetComponent<CameraView>(); } }
-	static Transform Cam { get { return Player.Cam.transform; } }
-	static Color CrossHair { get { return GameObject.Find("CrossHair").GetComponent<Image>().color; } }
+	static CameraView View => Player.Cam.GetComponent<CameraView>();
+	static Transform Cam => Player.Cam.transform;
+	static Color CrossHair => GameObject.Find("CrossHair").GetComponent<Image>().color;
 
 	static void Run (float seconds) {
 		for (int i = 0; i < seconds * 10; i++) Player.Frame(0.1f);
@@ -153,7 +153,7 @@ public class GameTests {
 	[Fact]
 	public void WorldShakesByNoMoreThanItsAmount () {
 		Player.Load();
-		Run(0.1f);
+		Run(60);
 		var moved = GameObject.Find("World").transform.position;
 		Assert.InRange(Math.Abs(moved.x), 1e-9, 0.01);
 		Assert.InRange(Math.Abs(moved.y), 1e-9, 0.01);
