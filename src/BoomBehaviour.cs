@@ -18,8 +18,7 @@ public class BoomBehaviour : MonoBehaviour {
 	void Update () {
 
 		if (Cameraview.GetComponent<CameraView>().BoomPhase && !Held){
-		float a = Time.deltaTime * BoomSpeed;
-		transform.Rotate(0f,0f,-a);
+		transform.Rotate(0f,0f,-Time.deltaTime * BoomSpeed);
 		}
 	}
 

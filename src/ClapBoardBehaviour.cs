@@ -16,8 +16,7 @@ public float ClapSpeed = 10f;
 	void Update () {
 
 		if (ClapAxis.transform.rotation.z > 0){
-		float a  = Time.deltaTime * ClapSpeed;
-		ClapAxis.transform.Rotate(0f,0f,-a);
+		ClapAxis.transform.Rotate(0f,0f,-Time.deltaTime * ClapSpeed);
 
 
 
